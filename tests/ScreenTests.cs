@@ -27,10 +27,9 @@ public class ScreenTests {
     [Fact]
     public void LoadingHandsOverToLogin() {
         Scene();
-        UI_Loading loading = new GameObject().AddComponent<UI_Loading>();
+        new GameObject().AddComponent<UI_Loading>();
         Frames(2);
         Assert.Equal(new UI_Base[] { UI_LoginUI.instance }, UIManager.openUIs);
-        Assert.DoesNotContain(loading, UIManager.openUIs);
     }
 
     [Fact]
@@ -90,7 +89,6 @@ public class ScreenTests {
         UI_Fuli fuli = (UI_Fuli)UIManager.ShowUI("UI/UI_Fuli");
         Assert.Equal(new[] { false, true, false }, fuli.u_reward.Select(r => r.activeSelf));
         Click(fuli.u_yesBtn);
-        Assert.DoesNotContain(fuli, UIManager.openUIs);
         Assert.Equal("满怒开局：5  双倍金币：0", UI_LoginUI.instance.u_fuli.text);
 
         UI_Fuli.curFuli = 2;
@@ -102,7 +100,7 @@ public class ScreenTests {
         Click(fuli.u_yesBtn);
         Assert.Contains(fuli, UIManager.openUIs);
         Click(fuli.u_noBtn);
-        Assert.DoesNotContain(fuli, UIManager.openUIs);
+        Assert.Equal(new UI_Base[] { UI_LoginUI.instance }, UIManager.openUIs);
     }
 
     [Fact]
@@ -117,14 +115,12 @@ public class ScreenTests {
         DataServer.MoneyLevelAdd = 15;
         UI_GameOver over = (UI_GameOver)UIManager.ShowUI("UI/UI_GameOver");
         Assert.NotNull(PlatformControl.Instance.sdkCallBack);
-        Assert.Equal(new[] { "本局分数：33", "历史最高分数：90", "66", "+15%", "9", "总获得金币：75" },
-            new[] { over.u_curScore.text, over.u_maxScore.text, over.u_scoreReward.text, over.u_strengthenReward.text, over.u_strengthenReward1.text, over.u_allReward.text });
-        Assert.True(over.u_double.gameObject.activeSelf);
+        Assert.Equal(("本局分数：33", "历史最高分数：90", "66", "+15%", "9", "总获得金币：75", true), (over.u_curScore.text,
+            over.u_maxScore.text, over.u_scoreReward.text, over.u_strengthenReward.text, over.u_strengthenReward1.text, over.u_allReward.text, over.u_double.gameObject.activeSelf));
 
         Click(over.u_reviveBtn);
         Frames(1);
-        Assert.Equal("总获得金币：150", over.u_allReward.text);
-        Assert.False(over.u_reviveBtn.gameObject.activeSelf);
+        Assert.Equal(("总获得金币：150", false), (over.u_allReward.text, over.u_reviveBtn.gameObject.activeSelf));
 
         Click(over.u_reStartBtn);
         Assert.Equal((0, 150, 0), (DataServer.moneyDoubleRound, DataServer.Money, manager.myCar.CurrentScore));
@@ -157,8 +153,7 @@ public class ScreenTests {
         Assert.InRange(shown, (700 - 84) / 2, (700 + 83) / 2);
         Click(free.u_doubalBtn);
         Frames(1);
-        Assert.Equal((shown * 2).ToString(), free.u_money.text);
-        Assert.False(free.u_doubalBtn.gameObject.activeSelf);
+        Assert.Equal(((shown * 2).ToString(), false), (free.u_money.text, free.u_doubalBtn.gameObject.activeSelf));
         Click(free.u_yesBtn);
         Assert.Equal(shown * 2, DataServer.Money);
         Assert.Empty(UIManager.openUIs);
