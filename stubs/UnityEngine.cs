@@ -115,7 +115,8 @@ public class Component : Object {
     public T GetComponentInChildren<T>() {
         T found = gameObject.GetComponent<T>();
         foreach (Transform child in transform.children) {
-            if (found == null) { found = child.GetComponentInChildren<T>(); }
+            if (found != null) { break; }
+            found = child.GetComponentInChildren<T>();
         }
         return found;
     }
