@@ -36,7 +36,7 @@ public class UI_Clew : MonoBehaviour {
         lastIndex = items.Count - 1;
         _instance = this;
 
-		EventDelegate.Add(u_soundBtn.onClick,new EventDelegate.Callback(OnClickBtn));
+		EventDelegate.Add(u_soundBtn.onClick,OnClickBtn);
     }
 
     void OnDestroy() {
@@ -54,7 +54,7 @@ public class UI_Clew : MonoBehaviour {
             lastIndex--;
         }
         else {
-            item = NGUITools.AddChild(gameObject, prefab.gameObject).GetComponent<UI_ClewItem>();
+            item = NGUITools.AddChild(gameObject, prefab).GetComponent<UI_ClewItem>();
         }
         // Set on every reuse so freshly cloned items also return to this pool.
         item.completeFun = ReturnItem;

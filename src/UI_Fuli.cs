@@ -18,7 +18,7 @@ public class UI_Fuli : UI_Base {
         for (int i = 0; i < u_reward.Count; i++) {
             // Only the entry whose index equals curFuli is shown, so u_reward needs at least
             // curFuli + 1 entries.
-            u_reward[i].gameObject.SetActive(i==curFuli);
+            u_reward[i].SetActive(i==curFuli);
         }
         EffectPlay.PlayEffect("EFX_shouyi", 2 , transform, new Vector3(0,195), default(Vector3), 3000);
     }

@@ -63,7 +63,6 @@ public class GameObject : Object {
     internal readonly List<Component> components = new List<Component>();
     public Transform transform { get; }
     public bool activeSelf { get; private set; } = true;
-    public GameObject gameObject => this;
     internal bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
     public GameObject() { transform = new Transform { gameObject = this }; }
