@@ -10,9 +10,9 @@ public class UI_Clew : MonoBehaviour {
     /// Does nothing until an instance has run Awake, so calls made before or after its lifetime are
     /// dropped.
     /// </summary>
-    public static void Show(string value, Vector3 pos, Color color, int size = 36, bool isWordPos = false, bool isXie = false) {
+    public static void Show(string value, Vector3 pos, Color color, int size = 36, bool isWorldPos = false, bool isXie = false) {
         if (_instance != null) {
-            _instance.ShowItem(value, pos, color, size, isWordPos, isXie);
+            _instance.ShowItem(value, pos, color, size, isWorldPos, isXie);
         }
     }
 
@@ -43,7 +43,7 @@ public class UI_Clew : MonoBehaviour {
         _instance = null;
     }
 
-    public void ShowItem(string value, Vector3 pos, Color color, int size, bool isWordPos = false, bool isXie = false) {
+    public void ShowItem(string value, Vector3 pos, Color color, int size, bool isWorldPos = false, bool isXie = false) {
         if (_instance == null) { return; }
 
         // Take from the end of the list so removal is cheap; only when the pool is empty is a new
@@ -58,7 +58,7 @@ public class UI_Clew : MonoBehaviour {
         }
         // Set on every reuse so freshly cloned items also return to this pool.
         item.completeFun = ReturnItem;
-        if (isWordPos) {
+        if (isWorldPos) {
             // World positions go through the game camera to screen space, then through the UI
             // camera back into UI world space; z is zeroed so the point lands on the UI plane.
             pos = GameManager.Instance.main.gameCamer.WorldToScreenPoint(pos);
