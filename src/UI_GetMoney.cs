@@ -15,7 +15,7 @@ public class UI_GetMoney : UI_Base {
     public static void Show(int type) {
         UI_GetMoney ui = UIManager.ShowUI("UI/UI_GetMoney") as UI_GetMoney;
         if (ui != null) {
-            ui.InitDat(type);
+            ui.InitData(type);
         }
     }
 
@@ -27,23 +27,23 @@ public class UI_GetMoney : UI_Base {
         EventDelegate.Add(u_doubalBtn.onClick, OnClickBtn);
     }
 
-    private void InitDat(int type) {
+    private void InitData(int type) {
         this.showType = type;
         // The gift effect is kept across reuses and only destroyed once the reward is doubled.
         if(effect == null){
            effect = EffectPlay.PlayEffect("Effect_libao", 0, transform, new Vector3(0,150), Vector3.one , 4000);
         }
         if(type == 1){
-            int curM = DataServer.MoneyLevel;
+            int moneyLevel = DataServer.MoneyLevel;
             // Levels above the table are clamped to the last entry.
-            if(curM >= DataServer.configData.StrengthenList.Count){
-                curM = DataServer.configData.StrengthenList.Count -1;
+            if(moneyLevel >= DataServer.configData.StrengthenList.Count){
+                moneyLevel = DataServer.configData.StrengthenList.Count -1;
             }
-            int curF = DataServer.AngerLevel;
-            if(curF >= DataServer.configData.StrengthenList.Count){
-                curF = DataServer.configData.StrengthenList.Count -1;
+            int angerLevel = DataServer.AngerLevel;
+            if(angerLevel >= DataServer.configData.StrengthenList.Count){
+                angerLevel = DataServer.configData.StrengthenList.Count -1;
             }
-            moneyCount = DataServer.configData.StrengthenList[curM].moneyExpends + DataServer.configData.StrengthenList[curF].angerExpends;
+            moneyCount = DataServer.configData.StrengthenList[moneyLevel].moneyExpends + DataServer.configData.StrengthenList[angerLevel].angerExpends;
             moneyCount = moneyCount / 2;
             // Example: costs 300 + 200 halved to 250, then a random value from 250 up to 250 plus
             // an offset within -85 to 84, halved again.
@@ -56,7 +56,7 @@ public class UI_GetMoney : UI_Base {
             // Offline time is cleared on display, so closing without Yes loses that reward.
             DataServer.canReviveOffLineTime = 0;
         }
-        u_money.text = string.Empty+moneyCount;
+        u_money.text = moneyCount.ToString();
     }
 
     bool adCallBack;
