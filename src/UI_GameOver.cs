@@ -28,14 +28,14 @@ public class UI_GameOver : UI_Base {
         // counts 0, 1, 2, then resets and shows.
         if (PlatformControl.channel == "233" || PlatformControl.channel == "dt360" || PlatformControl.channel=="zte"
                 ){
-            int ClearCount = PlayerPrefs.GetInt("CLEARCOUNT");
-            if(ClearCount >= 2){
+            int clearCount = PlayerPrefs.GetInt("CLEARCOUNT");
+            if(clearCount >= 2){
                 PlayerPrefs.SetInt("CLEARCOUNT",0);
                 PlatformControl.Instance.sdkCallBack = PlatformControl.Instance.onAdInterCallBack;
                 PlatformControl.Instance.SDKCallBack(1);
             }else{
-                ClearCount++;
-                PlayerPrefs.SetInt("CLEARCOUNT",ClearCount);
+                clearCount++;
+                PlayerPrefs.SetInt("CLEARCOUNT",clearCount);
             }
         }else{
             PlatformControl.Instance.sdkCallBack = PlatformControl.Instance.onAdInterCallBack;
@@ -54,12 +54,12 @@ public class UI_GameOver : UI_Base {
             u_double.gameObject.SetActive(false);
         }
         // Bonus is truncated towards zero after the percent is applied.
-        int m = (int)(allMoney * DataServer.MoneyLevelAdd *0.01f);
+        int strengthenMoney = (int)(allMoney * DataServer.MoneyLevelAdd *0.01f);
 
         u_scoreReward.text = allMoney.ToString();
         u_strengthenReward.text = string.Format("+{0}%",DataServer.MoneyLevelAdd);
-        u_strengthenReward1.text = m.ToString();
-        allMoney += m;
+        u_strengthenReward1.text = strengthenMoney.ToString();
+        allMoney += strengthenMoney;
         u_allReward.text = "总获得金币："+allMoney;
 
     }
