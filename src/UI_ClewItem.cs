@@ -14,7 +14,7 @@ public class UI_ClewItem : MonoBehaviour
     private Vector3 movePos = Vector3.zero;
 
     Tweener tweener;
-    Tweener tweenerAl;
+    Tweener tweenerAlpha;
     public void Show(string value, Color color, int size = 36) {
         label.text = value;
         label.color = color;
@@ -25,15 +25,15 @@ public class UI_ClewItem : MonoBehaviour
         if (tweener == null) {
             tweener = Atween.toPosition(transform, movePos, 1, Ease.Linear, 0, false, TweenerComplete);
             tweener.SetAutoKill(false);
-            tweenerAl = Atween.toAlpha(transform, 0, 0.4f, null, false, 0.5f);
-            tweenerAl.SetAutoKill(false);
+            tweenerAlpha = Atween.toAlpha(transform, 0, 0.4f, null, false, 0.5f);
+            tweenerAlpha.SetAutoKill(false);
         }
         else {
             tweener.ChangeValues(transform.localPosition, movePos);
             tweener.Restart(true);
             // The fade restarts from the label's current alpha towards 0.
-            tweenerAl.ChangeValues(label.alpha, 0);
-            tweenerAl.Restart(true);
+            tweenerAlpha.ChangeValues(label.alpha, 0);
+            tweenerAlpha.Restart(true);
         }
     }
 
